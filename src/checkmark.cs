@@ -46,6 +46,7 @@ namespace Time_Coordinator
                 gp.AddLine( new Point((int)(lines[i][0] * sx) + di, (int)(lines[i][1] * sy) + di ), 
                    new Point((int)(lines[j][0] * sx) + di, (int)(lines[j][1] * sy) + di));
             }
+            gp.CloseFigure();
             Region = new Region(gp);
             // Reapplies the colour so it matches a state set before the handle existed.
             Status = status;

@@ -234,6 +234,9 @@ namespace Time_Coordinator
             if (p[2].Size.Width > p[1].Size.Width - 6) hori = true;
             if (p[2].Size.Height > p[1].Size.Height - 6) vert = true;
 
+            // Mono does not anchor hidden controls, so both bars are placed against the frame.
+            vscroll.Bounds = new Rectangle(p[0].Width - 18, 1, 17, p[0].Height - 22);
+            hscroll.Bounds = new Rectangle(1, p[0].Height - 18, p[0].Width - 22, 17);
             hscroll.Visible = hori;
             vscroll.Visible = vert;
             hscroll.Value = 0;

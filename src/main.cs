@@ -26,6 +26,12 @@ namespace Time_Coordinator
         /// </summary>
         List<int> id_map = null;
 
+        /// <summary>
+        /// The rows load_db hands to the grid, kept so sort can reorder them with id_map.
+        /// </summary>
+        List<string>[] db_rows = null;
+        string[] head = { "Kathegory", "Item", "Status" };
+
         private grid grid1;
         private RichTextBox t_desc;
         private Button bt_new;
@@ -189,7 +195,8 @@ namespace Time_Coordinator
                 db_final[i].Add(db_sorted[i][3]=="1"?"finished":"");
             }
 
-            grid1.fill(new string[] { "Kathegory", "Item", "Status" }, db_final, false);
+            db_rows = db_final;
+            grid1.fill(head, db_rows, false);
         }
 
         internal void grid_GotFocus(int sel)
@@ -429,8 +436,16 @@ namespace Time_Coordinator
             load_db();
         }
 
+        /// <summary>
+        /// Orders the shown rows by the text of column i. The next load_db restores the priority
+        /// order.
+        /// </summary>
         internal void sort(int i)
         {
+            int[] order = Enumerable.Range(0, db_rows.Length).OrderBy(r => db_rows[r][i]).ToArray();
+            id_map = order.Select(r => id_map[r]).ToList();
+            db_rows = order.Select(r => db_rows[r]).ToArray();
+            grid1.fill(head, db_rows, false);
         }
     }
 }
