@@ -48,6 +48,7 @@ namespace Time_Coordinator
             }
             gp.CloseFigure();
             Region = new Region(gp);
+            gp.Dispose();
             // Reapplies the colour so it matches a state set before the handle existed.
             Status = status;
         }

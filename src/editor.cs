@@ -45,6 +45,8 @@ namespace Time_Coordinator
             t_tpri.Checked = true;
             t_lipr.SelectedIndex = prio;
             t_desc.Text = desc;
+            t_tpri.Enabled = !compl;
+            t_lipr.Enabled = !compl;
         }
 
         private void t_tpri_CheckedChanged(object sender, EventArgs e)
@@ -81,11 +83,14 @@ namespace Time_Coordinator
         {
             bool ch = t_chec.Status;
             // Completed items leave the chain, so the priority controls are locked. prio still
-            // holds the position to restore if the mark is removed.
+            // holds the position to restore if the mark is removed; the handlers that run below
+            // would overwrite it, so it is kept aside.
             if (ch)
             {
+                int keep = prio;
                 t_tpri.Checked = false;
                 t_lipr.SelectedIndex = -1;
+                prio = keep;
             }
             else
             {

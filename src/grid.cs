@@ -154,6 +154,7 @@ namespace Time_Coordinator
                     tb[j, i].Parent = p_sel[j];
                 }
             }
+            lbtemp.Dispose();
 
             int total_length = 0;
             for (int i = 0; i < max_length.Length; i++) total_length += max_length[i];

@@ -300,14 +300,13 @@ namespace Time_Coordinator
 
         internal bool save(int id, string name, string kath, bool compl, string prio, string desc)
         {
+            // Items are found by name below, so no other item may hold the name.
             List<string> exist;
-            if (id == -1)
-            {
-                exist = select("select name from items", true);
-                foreach (string n in exist)
-                    if (n == name)
-                        return false;
-            }
+            bind(id.ToString());
+            exist = select("select name from items where id != @p0", true);
+            foreach (string n in exist)
+                if (n == name)
+                    return false;
             if (id == -1) //new
             {
                 // The negative prio keeps the row outside the chain. Open items are linked in

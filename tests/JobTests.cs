@@ -214,6 +214,13 @@ namespace Time_Coordinator.Tests
             Assert.Equal("Home", rows(m)[2][0]);
             Assert.Equal(new List<string> { "new" }, query("select desc from items where name = 'a2'"));
 
+            // Another item's name is refused, and marking and unmarking the head keeps it on top.
+            select(m, 0);
+            Assert.False(editor(m, "bt_edit", ed => find<TextBox>(ed, "t_name").Text = "c"));
+            select(m, 0);
+            editor(m, "bt_edit", ed => { click(ed, "t_chec"); click(ed, "t_chec"); });
+            Assert.Equal(new List<string> { "b", "c", "a2", "d" }, names(m));
+
             // Marked completed, an item leaves the chain; the newest completed comes first.
             select(m, 3);
             editor(m, "bt_edit", ed =>
