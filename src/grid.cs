@@ -88,12 +88,7 @@ namespace Time_Coordinator
             if (lb != null)
             {
                 foreach (var x in lb) x.Dispose();
-                var ptb = tb.GetUpperBound(0);
-                var stb = tb.GetUpperBound(1);
-                for (int i = tb.GetLowerBound(0); i <= ptb; i++)
-                    for (int j = tb.GetLowerBound(1); j <= stb; j++)
-                        tb[i, j].Dispose();
-
+                foreach (var x in tb) x.Dispose();
                 foreach (var x in p_sel) x.Dispose();
             }
 
