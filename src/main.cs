@@ -49,13 +49,13 @@ namespace Time_Coordinator
             if (del_db && File.Exists(db_path))
                 File.Delete(db_path);
             // True when the file is absent, so the tables are created only on a fresh file.
-            bool tableexist = !File.Exists(db_path);
-            if (tableexist)
+            bool new_db = !File.Exists(db_path);
+            if (new_db)
                 SQLiteConnection.CreateFile(db_path);
             conn = new SQLiteConnection("Data Source=" + db_path + ";Version=3;");
             conn.Open();
             cmd = new SQLiteCommand(conn);
-            if (tableexist)
+            if (new_db)
             {
                 // prio 0 marks the head of the chain, a positive prio is the id of the item just
                 // before, and a negative prio keeps an item out of it. dt_fin holds seconds.
@@ -140,7 +140,7 @@ namespace Time_Coordinator
             }
 
             int l = 0;
-            int above_range = 0;
+            int c_last = 0;
             // The walk starts at prio 0 and then looks for the item whose prio is the current id.
             // With ids 5 (prio 0), 3 (prio 5) and 8 (prio 3) the order is 5, 3, 8. A pass that
             // adds nothing ends the walk.
@@ -157,10 +157,10 @@ namespace Time_Coordinator
                         c++;
                         break;
                     }
-                if (c == above_range)
+                if (c == c_last)
                     break;
                 else
-                    above_range = c;
+                    c_last = c;
 
             }
             // Completed items follow newest first. Clearing compl stops equal dt_fin values from
