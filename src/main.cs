@@ -201,7 +201,7 @@ namespace Time_Coordinator
 
         internal void grid_GotFocus(int sel)
         {
-            bool visible = sel == -1 ? false : true;
+            bool visible = sel != -1;
             bt_edit.Enabled = visible;
             bt_del.Enabled = visible;
             if (!visible)
@@ -210,7 +210,7 @@ namespace Time_Coordinator
             {
                 // sel is a grid row, turned into an item id through id_map.
                 List<string> desc = select("select desc from items where id = '"+ id_map[sel] + "'", true);
-                t_desc.Text = (desc[0]);
+                t_desc.Text = desc[0];
             }
         }
 
